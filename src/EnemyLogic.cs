@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class EnemyLogic : MonoBehaviour
+{
+    public Rigidbody2D bloodCube;
+    public int bloodAmount = 100;
+    public float bloodForce = 100;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    /// <summary>
+    /// Spawns bloodAmount pushed copies of bloodCube on any trigger contact, then destroys itself.
+    /// </summary>
+    void OnTriggerEnter2D()
+    {
+        for(int i = 0; i < bloodAmount;i++)
+        {
+            Rigidbody2D rptclone = Instantiate(bloodCube, transform.position, Quaternion.identity) as Rigidbody2D;
+            // onUnitSphere also has a Z part, which a 2D body ignores, so pushes vary in strength
+            // as well as direction.
+            rptclone.AddForce(Random.onUnitSphere * bloodForce);
+        }
+        Destroy(gameObject);
+    }
+}

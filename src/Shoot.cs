@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour yet; attaching it changes nothing at runtime.
+/// </summary>
+public class Shoot : MonoBehaviour
+{
+	// Start is called before the first frame update
+	void Start()
+    {
+	}
+
+    // Update is called once per frame
+    void Update()
+    {
+	}
+}
