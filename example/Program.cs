@@ -14,8 +14,9 @@ GameObject Make(string name, bool active = true)
 Host.Reset();
 var player = Make("Player");
 player.tag = "Player";
-player.AddComponent<PlayerController>().projectile = Host.Prefab("Wave");
-player.GetComponent<PlayerController>().projectile.AddComponent<waveForward>();
+var wave = Host.Prefab("Wave");
+wave.AddComponent<waveForward>();
+player.AddComponent<PlayerController>().projectile = wave;
 
 var cam = Make("Main Camera");
 cam.tag = "MainCamera";

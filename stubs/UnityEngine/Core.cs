@@ -21,7 +21,7 @@ namespace UnityEngine
             copy.SetActive(source.activeSelf);
             copy.components.Clear();
             copy.components.AddRange(source.components.Select(c => c.CopyTo(copy)));
-            return original as GameObject == null ? copy.components[source.components.IndexOf(original as Component)] as T : copy as T;
+            return original is Component c ? copy.components[source.components.IndexOf(c)] as T : copy as T;
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object

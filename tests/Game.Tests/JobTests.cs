@@ -160,8 +160,9 @@ public class JobTests
     [Fact]
     public void RainbowEffectShowsTheEightPureColours()
     {
-        var material = New<Renderer>("Rainbow").material;
-        Host.Objects[0].AddComponent<RainbowEffect>();
+        var renderer = New<Renderer>("Rainbow");
+        renderer.gameObject.AddComponent<RainbowEffect>();
+        var material = renderer.material;
         var seen = new HashSet<Color>();
         for (int i = 0; i < 200; i++)
         {
