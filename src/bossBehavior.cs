@@ -48,8 +48,9 @@ public class bossBehavior : MonoBehaviour
         }
         else if(currentPhase == 3)
         {
-            // The final phase always repeats move 5.
+            // The final phase plays move 5 once: the boss is then dead and chooses no more.
             currentMove = 5;
+            isAlive = false;
         }
     }
     void Start()

@@ -245,7 +245,9 @@ public class JobTests
         anim.state = null;
         while (anim.state == null) Host.Step(dt);
         Assert.Equal("death", anim.state);
+        anim.state = null;
         LoadsAfter(13, "thankYou");
+        Assert.Null(anim.state);
     }
 
     [Fact]
