@@ -24,10 +24,10 @@ public class EnemyLogic : MonoBehaviour
     {
         for(int i = 0; i < bloodAmount;i++)
         {
-            Rigidbody2D rptclone = Instantiate(bloodCube, transform.position, Quaternion.identity) as Rigidbody2D;
+            Rigidbody2D bloodClone = Instantiate(bloodCube, transform.position, Quaternion.identity);
             // onUnitSphere also has a Z part, which a 2D body ignores, so pushes vary in strength
             // as well as direction.
-            rptclone.AddForce(Random.onUnitSphere * bloodForce);
+            bloodClone.AddForce(Random.onUnitSphere * bloodForce);
         }
         Destroy(gameObject);
     }
