@@ -23,9 +23,8 @@ public class TrackPlayer : MonoBehaviour
 		// With no tagged player present the projectile stays where it is.
 		if (go != null)
 		{
-			Vector3 Player = GameObject.FindGameObjectWithTag("Player").transform.position;
-			Vector3 distance = Player - transform.position;
-			transform.LookAt(Player);
+			Vector3 playerPosition = go.transform.position;
+			transform.LookAt(playerPosition);
 			transform.position += transform.forward * 1 * Time.deltaTime * projSpeed;
 		}
 	}
