@@ -18,7 +18,7 @@ public class PlayerHealth : MonoBehaviour
         maxHealth = 2;
         healthTransition = 0;
         currentHealth = maxHealth;
-        playerHealthColor.GetComponent<Image>().color = Color.green;
+        playerHealthColor.color = Color.green;
     }
 
     // Update is called once per frame
@@ -46,15 +46,15 @@ public class PlayerHealth : MonoBehaviour
         if(healthTransition == 1)
         {
             // Color.Lerp clamps t to 0..1, so 5 always yields the end colour, here yellow.
-            playerHealthColor.GetComponent<Image>().color = Color.Lerp(Color.green, Color.yellow, 5);
+            playerHealthColor.color = Color.Lerp(Color.green, Color.yellow, 5);
         }
         if (healthTransition == 2)
         {
-            playerHealthColor.GetComponent<Image>().color = Color.Lerp(Color.yellow, Color.red, 5);
+            playerHealthColor.color = Color.Lerp(Color.yellow, Color.red, 5);
         }
         if (healthTransition == 3)
         {
-            playerHealthColor.GetComponent<Image>().color = Color.Lerp(Color.red, Color.black, 5);
+            playerHealthColor.color = Color.Lerp(Color.red, Color.black, 5);
             Gameover();
         }
     }
