@@ -10,11 +10,11 @@ using Xunit;
 // The stand-in's scene is one world, as Unity's is.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class ScriptTests
 {
     const float dt = 0.125f;
 
-    public JobTests() => Host.Reset();
+    public ScriptTests() => Host.Reset();
 
     static void Run(float seconds)
     {
