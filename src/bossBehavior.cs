@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Picks a move, plays it, then waits waitFor seconds before choosing again, until startAI has been
-/// called.
+/// Once startAI has been called, picks a move, plays it, then waits waitFor seconds before choosing
+/// again, until the final phase's move.
 /// </summary>
 public class bossBehavior : MonoBehaviour
 {
